@@ -74,7 +74,7 @@ namespace ObvaNex
         public long LONG_USER_STAFF_ID = 0;
         public long ACTIVE_CLINIC_ID = 0;
 
-        public string STR_APP_PREFIX = "";
+        public static string STR_APP_PREFIX = "";
         public string STR_PATH_SCRIPTS = "";
 
         public string STR_USER_KNOWNAS = "";

@@ -100,7 +100,7 @@ namespace ObvaNex
 				{
 					if( i >= 0 )
 					{
-						m_port = Convert.ToInt16( m_host.Substring( i + 1 ) );
+						m_port = Convert.ToInt32( m_host.Substring( i + 1 ) );
 						m_host = m_host.Remove( i );
 					}
 					UpdateConnectionStr();
