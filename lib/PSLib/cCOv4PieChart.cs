@@ -10,13 +10,13 @@ namespace PSPieChart
 	/// </summary>
 	public class cCOv4PieChart
 	{
-		private bool m_IsValid = false;
 		private string m_LicenseData = "unlicensed";
 
+		// no licence opens here: it reads false whatever is set
 		public bool IsValid
 		{
-			get { return m_IsValid; }
-			set { m_IsValid = value; }
+			get { return false; }
+			set { }
 		}
 
 		// base64 of the licence text: no single quotes, so it can be stored inside '...'
@@ -35,7 +35,6 @@ namespace PSPieChart
 			catch( FormatException )
 			{
 			}
-			m_IsValid = false;
 		}
 
 		// the demo keys open nothing either
