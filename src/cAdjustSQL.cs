@@ -418,7 +418,8 @@ namespace ObvaNex
                     return cDBFuncs.GetSQLTimeStamp(DateTime.Today);
 
                 default:
-                    if (beforestr.Contains("not like"))
+                    // "not like" does not fit in the six characters of beforestr, so ten are read.
+                    if (sql.Substring(Math.Max(0, a - 10), Math.Min(a, 10)).ToLower().Contains("not like"))
                         return "''";
                     if (beforestr.Contains("like"))
                         return "'%'";

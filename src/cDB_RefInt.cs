@@ -113,7 +113,8 @@ namespace ObvaNex
 
         /// <summary>
         /// One count query per rule whose master is MasterTable, for example "select count(per.id)
-        /// from per inner join app on (per.id=app.per_id) where per.id=5;". The table name is
+        /// from per inner join app c on (per.id=c.per_id) where per.id=5;". The child is aliased c
+        /// so that self-referencing rules (per to per) join the table twice. The table name is
         /// compared as given, without the quote-stripping that GetListForMasterTable does.
         /// </summary>
         public List<string> GetAnyReferencesSQL(string MasterTable, long ID)
@@ -123,7 +124,7 @@ namespace ObvaNex
             {
                 if (String.Compare(Item.mtable, MasterTable, true) == 0)
                 {
-                    retList.Add("select count(" + Item.mtable + ".id) from " + Item.mtable + " inner join " + Item.ctable + " on (" + Item.mtable + "." + Item.mfield + "=" + Item.ctable + "." + Item.cfield + ") where " + Item.mtable + ".id=" + ID.ToString() + ";");
+                    retList.Add("select count(" + Item.mtable + ".id) from " + Item.mtable + " inner join " + Item.ctable + " c on (" + Item.mtable + "." + Item.mfield + "=c." + Item.cfield + ") where " + Item.mtable + ".id=" + ID.ToString() + ";");
                 }
             }
             return retList;
