@@ -555,6 +555,7 @@ namespace ObvaNex
                 m_adjustSQL.NameFormat = this.NameFormat;
                 m_adjustSQL.STR_USER_KNOWNAS = this.STR_USER_KNOWNAS;
                 m_adjustSQL.STR_USER_NAME = this.STR_USER_NAME;
+                m_adjustSQL.SuppressRecordStamping = m_suppressRecordStamping;
                 return m_adjustSQL;
             }
         }
@@ -840,6 +841,7 @@ namespace ObvaNex
                     }
                     strSQL += line + Environment.NewLine;
                 }
+                SQL.Add(strSQL);
             }
 
             EDBConnection con = this.getCon();
@@ -1193,7 +1195,7 @@ namespace ObvaNex
             if (!IsDBException(E)) return "";
 
             // 15/02/12 catch for missing views...
-            if ((E.Message.StartsWith("cDB_EDB.AdjustSQL_FROMView failed")))
+            if ((E.Message.StartsWith("cDB_EDB.GetViewDefinition failed")))
             {
                 // Marker string for callers, not a message to show.
                 return "EDB_MISSING_VIEW";

@@ -8,8 +8,8 @@ using System.IO;
 namespace Elevate.ElevateDB.Data
 {
 	/// <summary>
-	/// Opens and closes without an engine. A Local connection needs its ConfigPath folder, a Remote one a Host
-	/// or Address; nothing else is checked.
+	/// Opens and closes without an engine. A Local connection needs its ConfigPath folder (and makes an empty
+	/// EDBConfig.EDBCfg there when missing), a Remote one a Host or Address; nothing else is checked.
 	/// </summary>
 	public class EDBConnection : DbConnection
 	{
@@ -54,6 +54,11 @@ namespace Elevate.ElevateDB.Data
 				if( path == "" || !Directory.Exists( path ) )
 				{
 					throw new EDBException( 1100, "ElevateDB Error #1100 The configuration folder '" + path + "' does not exist or cannot be accessed" );
+				}
+				// Like the engine, a local session makes the configuration file in its folder when there is none.
+				if( !File.Exists( Path.Combine( path, "EDBConfig.EDBCfg" ) ) )
+				{
+					File.WriteAllBytes( Path.Combine( path, "EDBConfig.EDBCfg" ), new byte[ 0 ] );
 				}
 			}
 			else
