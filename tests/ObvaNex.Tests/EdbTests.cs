@@ -80,8 +80,8 @@ namespace ObvaNex.Tests
 		[Fact]
 		public void ConnectionStringFollowsHostPortAndMode()
 		{
-			cDB_EDB db = NewDB( "192.168.1.20:12015" );
-			Assert.Equal( new[] { "Remote", "192.168.1.20", "", "12015", "clinic", "admin", "True", "60", "999" },
+			cDB_EDB db = NewDB( "127.0.0.1:12015" );
+			Assert.Equal( new[] { "Remote", "127.0.0.1", "", "12015", "clinic", "admin", "True", "60", "999" },
 				Values( db.ConnectionStr, "Type", "Address", "Host", "Port", "Database", "UID", "Ping", "PingInterval", "Timeout" ) );
 
 			db.Host = "edbserver";
