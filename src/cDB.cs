@@ -1418,7 +1418,7 @@ namespace ObvaNex
                 return 0;
 
             string SQL =
-                "select id, alert from flag inner join link on (flag.id=link.flag_id) where link.ref_per_id=" + per_id;
+                "select flag.id, alert from flag inner join link on (flag.id=link.flag_id) where link.ref_per_id=" + per_id;
 
             DataTable tbl = GetCannedTable(SQL);
 
