@@ -525,7 +525,7 @@ namespace ObvaNex
 				int i3 = 1000 + rnd.Next( 9000 );
 
 				Tmp = i1.ToString() + i2.ToString() + i3.ToString();
-				SetLicensePCID( Tmp );
+				SetCustomLicenseData( ProductStr.ToLower() + "_pcid" + m_license_postfix, cEncrypt.DESEncryptString( Tmp, "<PCID_KEY>" ) );
 			}
 			return Tmp;
 		}
