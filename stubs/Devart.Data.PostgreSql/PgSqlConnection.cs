@@ -149,10 +149,6 @@ namespace Devart.Data.PostgreSql
 			base.Dispose( disposing );
 		}
 
-		public override DataTable GetSchema()
-		{
-			return PgSqlException.Guard( () => m_connection.GetSchema() );
-		}
 		public override DataTable GetSchema( string collectionName )
 		{
 			return GetSchema( collectionName, null );
