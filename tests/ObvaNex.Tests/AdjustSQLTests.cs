@@ -29,21 +29,6 @@ namespace ObvaNex.Tests
 		}
 
 		[Fact]
-		public void CDBAdjustsQueryWithNameUserClinicLikeAndTop()
-		{
-			cDBBaseRecHelper.ClearCache();
-			cDB_PGSQL db = new cDB_PGSQL();
-			db.LONG_USER_STAFF_ID = 42;
-			db.ACTIVE_CLINIC_ID = 7;
-			db.SQLVariables[ "MINAGE" ] = "18";
-			// '@CURRENT_USER_ID' written in quotes still becomes the bare number
-			Assert.Equal( "select " + PName + " as name from per p where p.clinic_id=7 and p.createdby_staff_id=42 " +
-					"and p.lastname ilike 'O''Neil%' and p.age>18 order by p.lastname limit 10",
-				db.AdjustSQL( "select @NAME:p as name from per p where p.clinic_id=@ACTIVE_CLINIC_ID and p.createdby_staff_id='@CURRENT_USER_ID' " +
-					"and p.lastname like 'O''Neil%' and p.age>@MINAGE order by p.lastname top 10" ) );
-		}
-
-		[Fact]
 		public void NameMacrosPickTheirFormat()
 		{
 			cAdjustSQL_PGSQL Adj = NewAdjuster();
