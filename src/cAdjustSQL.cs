@@ -10,6 +10,16 @@ namespace ObvaNex
 	{
 		public cString.eNameFormat NameFormat = 0;
 		public string AddressFormat = "";
+		public const string DEFAULT_ADDRESS_FORMAT = 
+                "[Name]" + "\r\n" + 
+                "[Company]" + "\r\n" + 
+                "[Address1]" + "\r\n" + 
+                "[Address2]" + "\r\n" + 
+                "[Address3]" + "\r\n" + 
+                "[TownCity]" + "\r\n" + 
+                "[County]" + "\r\n" + 
+                "[Postcode]" + "\r\n" + 
+                "[Country]";
 		public long LONG_USER_STAFF_ID;
 		protected string STR_USER_STAFF_ID { get { return LONG_USER_STAFF_ID.ToString(); } }
 		public string STR_USER_KNOWNAS = "";
@@ -515,16 +525,7 @@ namespace ObvaNex
         public string GetSQLAddress(string AddressFormat, string TablePrefix, bool AdjustName = true)
         {
             // set default
-            if (AddressFormat == "") AddressFormat = 
-                "[Name]" + "\r\n" + 
-                "[Company]" + "\r\n" + 
-                "[Address1]" + "\r\n" + 
-                "[Address2]" + "\r\n" + 
-                "[Address3]" + "\r\n" + 
-                "[TownCity]" + "\r\n" + 
-                "[County]" + "\r\n" + 
-                "[Postcode]" + "\r\n" + 
-                "[Country]";
+            if (AddressFormat == "") AddressFormat = DEFAULT_ADDRESS_FORMAT;
 
             // format the string so that we can do a simple search and replace to build the sql
             AddressFormat = AddressFormat.ToLower().Replace("\r", "");

@@ -1020,7 +1020,7 @@ namespace ObvaNex
 
         public string GetCompanyAddress(long per_id, bool SingleLine)
         {
-            string s_address = AddressFormat;
+            string s_address = AddressFormat == "" ? cAdjustSQL.DEFAULT_ADDRESS_FORMAT : AddressFormat;
             s_address = s_address.Replace("[Name]\r\n", "");
             s_address = s_address.Replace("[Name]", "");
             s_address = s_address.Replace("[Company]", "[Name]");
@@ -1606,6 +1606,9 @@ namespace ObvaNex
                 "select staff_id from inv where id=" + inv_id.ToString());
 
             if (tbl.Rows.Count == 0)
+                return null;
+
+            if (tbl.Rows[0][0] is DBNull)
                 return null;
 
             return (long)tbl.Rows[0][0];

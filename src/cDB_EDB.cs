@@ -951,9 +951,8 @@ namespace ObvaNex
         public bool SuppressRecordStamping
         {
             get { return m_suppressRecordStamping; }
-            // The adjuster must already exist. It is created on the first read of
-            // AdjustSQLManager.
-            set { m_suppressRecordStamping = value; m_adjustSQL.SuppressRecordStamping = value; }
+            // The AdjustSQLManager getter hands the value on to the adjuster.
+            set { m_suppressRecordStamping = value; }
         }
 
         private void adap_RowUpdating(object sender, EDBRowUpdatingEventArgs e)

@@ -86,6 +86,7 @@ namespace ObvaNex.Tests
 			string nl = Environment.NewLine;
 
 			Assert.Equal( "Mr Sam Webb, Webb Ltd, 2 Mill Lane, York, YO1 7HH", db.GetPerAddress( per.id, true, true ) );
+			Assert.Equal( "Dock Co, 3 Dock St, Hull", db.GetCompanyAddress( company.id, true ) );
 			db.AddressFormat = "[Name]\r\n[Company]\r\n[Address1]\r\n[Address2]\r\n[TownCity] [Postcode]";
 			Assert.Equal( "Mr Sam Webb" + nl + "Webb Ltd" + nl + "2 Mill Lane" + nl + "York YO1 7HH", db.GetPerAddress( per.id ) );
 			Assert.Equal( "Webb Ltd, 2 Mill Lane, York YO1 7HH", db.GetPerAddress( per.id, false, true ) );
@@ -196,6 +197,9 @@ namespace ObvaNex.Tests
 			Assert.Equal( staff, db.GetInvStaff( inv.id ) );
 			Assert.Null( db.GetInvStaff( 0 ) );
 			Assert.Null( db.GetInvStaff( -inv.id ) );
+			inv.staff_id = null;
+			inv.Save();
+			Assert.Null( db.GetInvStaff( inv.id ) );
 			long split = db.Get_SPLIT_Item();
 			Assert.Equal( split, db.Get_SPLIT_Item() );
 			Assert.Equal( 1, db.GetRowCount( "select id from item where itemcode='-SPLIT-'" ) );

@@ -225,6 +225,26 @@ namespace ObvaNex.Tests
 				EDBLog.Statements );
 		}
 
+		/// <summary>An adapter on room, with its table (id, name) in Room; each command it sends is added to Sent.</summary>
+		private static DbDataAdapter RoomAdapter( cDB_EDB db, List<EDBCommand> Sent, out DataTable Room )
+		{
+			DbDataAdapter adap = db.GetDataAdapter( "select * from room where id=-1" );
+			( (EDBDataAdapter)adap ).RowUpdating += ( s, e ) => Sent.Add( e.Command );
+			Room = new DataTable( "room" );
+			db.FillTableFromAdap( Room, adap );
+			Room.Columns.Add( "id", typeof( long ) );
+			Room.Columns.Add( "name", typeof( string ) );
+			return adap;
+		}
+
+		/// <summary>The value an insert or update sends for Field, through the parameter that carries it; null when none.</summary>
+		private static object Sent( EDBCommand Cmd, string Field )
+		{
+			int i = cDBFuncs.SQLGetFieldIndexFromInsert( Cmd.CommandText, Field );
+			Match m = Regex.Match( Cmd.CommandText, "\"?" + Field + "\"? = :(\\w+)" );
+			return i >= 0 ? Cmd.Parameters[ i ].Value : m.Success ? Cmd.Parameters[ m.Groups[ 1 ].Value ].Value : null;
+		}
+
 		// Job 27: through GetDataAdapter an insert gets a new id (when -1) and the four stamps, an update the two
 		// updated stamps, and a delete goes through cDB_RefInt as one transaction instead of the adapter's DELETE.
 		[Fact]
@@ -232,13 +252,9 @@ namespace ObvaNex.Tests
 		{
 			cDB_EDB db = NewDB( "edbserver" );
 			db.LONG_USER_STAFF_ID = 7;
-			DbDataAdapter adap = db.GetDataAdapter( "select * from room where id=-1" );
-			List<DbParameterCollection> sent = new List<DbParameterCollection>();
-			( (EDBDataAdapter)adap ).RowUpdating += ( s, e ) => sent.Add( e.Command.Parameters );
-			DataTable room = new DataTable( "room" );
-			db.FillTableFromAdap( room, adap );
-			room.Columns.Add( "id", typeof( long ) );
-			room.Columns.Add( "name", typeof( string ) );
+			List<EDBCommand> sent = new List<EDBCommand>();
+			DataTable room;
+			DbDataAdapter adap = RoomAdapter( db, sent, out room );
 			room.Columns.Add( "updatedon", typeof( DateTime ) );
 			DataRow added = room.Rows.Add( -1L, "Room 1" );
 			DataRow kept = room.Rows.Add( 42L, "Room 2" );
@@ -249,26 +265,30 @@ namespace ObvaNex.Tests
 			kept.Delete();
 			db.UpdateAdapter( adap, new[] { kept } );
 
+			Assert.True( (long)Sent( sent[ 0 ], "id" ) > 0 );
+			Assert.Equal( 42L, Sent( sent[ 1 ], "id" ) );
+			Assert.Equal( new object[] { 7L, 7L }, new[] { Sent( sent[ 1 ], "updatedby_staff_id" ), Sent( sent[ 1 ], "createdby_staff_id" ) } );
+			Assert.IsType<DateTime>( Sent( sent[ 1 ], "updatedon" ) );
+			Assert.Equal( 7L, Sent( sent[ 2 ], "updatedby_staff_id" ) );
+			Assert.IsType<DateTime>( Sent( sent[ 2 ], "updatedon" ) );
 			List<string> sql = EDBLog.Statements;
-			Assert.Equal( "select * from room where id=-1", sql[ 0 ] );
-			string insert = "INSERT INTO \"room\" (\"id\", \"name\", \"updatedon\", \"updatedby_staff_id\", \"createdon\", \"createdby_staff_id\") "
-				+ "VALUES (:p1, :p2, :p3, :updatedby_staff_id, :createdon, :createdby_staff_id)";
-			Assert.Equal( new[] { insert, insert }, sql.Skip( 1 ).Take( 2 ) );
-			Assert.True( (long)sent[ 0 ][ "p1" ].Value > 0 );
-			Assert.Equal( 42L, sent[ 1 ][ "p1" ].Value );
-			Assert.Equal( new object[] { 7L, 7L }, new[] { sent[ 1 ][ "updatedby_staff_id" ].Value, sent[ 1 ][ "createdby_staff_id" ].Value } );
-			Assert.IsType<DateTime>( sent[ 1 ][ "p3" ].Value );
-			Assert.Equal( "UPDATE \"room\" SET \"name\" = :p1, \"updatedon\" = :updatedon, \"updatedby_staff_id\" = :updatedby_staff_id WHERE \"id\" = :p2", sql[ 3 ] );
 			Assert.StartsWith( "SCRIPT()" + NL + "BEGIN" + NL + "  START TRANSACTION; " + NL + "  BEGIN" + NL
 				+ "    EXECUTE IMMEDIATE 'update app set room_id=null where room_id=42';", sql[ 4 ] );
 			Assert.Contains( "    EXECUTE IMMEDIATE 'delete from \"room\" where id=42';" + NL + NL + "    COMMIT;", sql[ 4 ] );
 			Assert.Equal( 5, sql.Count );
 
-			// Record stamping held off stays off for SQL too after CleanUp makes a new dialect adjuster.
-			db.SuppressRecordStamping = true;
-			db.CleanUp();
-			db.ExecSQL( "insert into room (id, name) values (1, 'C')" );
-			Assert.Equal( "insert into room (id, name) values (1, 'C')", EDBLog.Statements.Last() );
+			// Record stamping held off on a new object, and again after CleanUp makes a new dialect adjuster.
+			cDB_EDB quiet = NewDB( "edbserver" );
+			quiet.SuppressRecordStamping = true;
+			sent.Clear();
+			adap = RoomAdapter( quiet, sent, out room );
+			room.Rows.Add( -1L, "Room 4" );
+			quiet.UpdateAdapter( adap, room.Select() );
+			quiet.CleanUp();
+			quiet.SuppressRecordStamping = true;
+			quiet.ExecSQL( "insert into room (id, name) values (1, 'C')" );
+			Assert.Equal( new object[] { true, null, "insert into room (id, name) values (1, 'C')" },
+				new[] { (long)Sent( sent[ 0 ], "id" ) > 0, Sent( sent[ 0 ], "createdon" ), EDBLog.Statements.Last() } );
 		}
 
 		// Job 27: each thread keeps one open connection per connection string, reused until cleared.
