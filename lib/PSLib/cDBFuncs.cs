@@ -11,7 +11,7 @@ namespace PSLib
 	/// <summary>
 	/// SQL literals, value conversions and SQL text rewriting. The rewriters work on statements
 	/// as the callers and the command builders write them: keywords in any case, identifiers
-	/// plain or "quoted", values as literals, ? or named parameters (:p1, @p1).
+	/// plain or "quoted", values as literals or named parameters (:p1).
 	/// </summary>
 	public static class cDBFuncs
 	{
@@ -343,9 +343,9 @@ namespace PSLib
 				return;
 			int Idx = IndexOfName( SQL, Ins.Cols, Field );
 			if( Idx >= 0 )
-				SetValueParameter( Command, SQL, D, TrimSpan( SQL, Ins.Values[ Idx ] ), Field, Value );
+				SetValueParameter( Command, SQL, TrimSpan( SQL, Ins.Values[ Idx ] ), Field, Value );
 			else
-				Command.CommandText = AddToInsert( SQL, Ins, Field, AddParameter( Command, SQL, D, Ins.ValuesClose, Field, Value ) );
+				Command.CommandText = AddToInsert( SQL, Ins, Field, AddParameter( Command, Field, Value ) );
 		}
 
 		// the same on the SET list of a parameterised UPDATE
@@ -358,12 +358,9 @@ namespace PSLib
 				return;
 			int[] V = FindSetValue( SQL, D, Sets, Field );
 			if( V != null )
-				SetValueParameter( Command, SQL, D, V, Field, Value );
+				SetValueParameter( Command, SQL, V, Field, Value );
 			else
-			{
-				int Pos = TrimSpan( SQL, Sets[ Sets.Count - 1 ] )[ 1 ];
-				Command.CommandText = AddToUpdate( SQL, Sets, Field, AddParameter( Command, SQL, D, Pos, Field, Value ) );
-			}
+				Command.CommandText = AddToUpdate( SQL, Sets, Field, AddParameter( Command, Field, Value ) );
 		}
 
 		#endregion
@@ -572,82 +569,37 @@ namespace PSLib
 			return SQL.Insert( Pos, ", " + NewName( SQL, Names, Field ) + " = " + SQLValue );
 		}
 
-		// the number of ? markers before Pos
-		private static int CountMarks( string SQL, int[] D, int Pos )
-		{
-			int n = 0;
-			for( int i = 0; i < Pos; i++ )
-			{
-				if( SQL[ i ] == '?' && D[ i ] >= 0 )
-					n++;
-			}
-			return n;
-		}
-
-		// ':' or '@' when the statement has named parameters, '?' when positional ones; ':' otherwise
-		private static char ParameterMark( string SQL, int[] D )
-		{
-			for( int i = 0; i < SQL.Length; i++ )
-			{
-				if( D[ i ] < 0 )
-					continue;
-				if( SQL[ i ] == '?' )
-					return '?';
-				if( ( SQL[ i ] == ':' || SQL[ i ] == '@' ) && i + 1 < SQL.Length && ( char.IsLetter( SQL[ i + 1 ] ) || SQL[ i + 1 ] == '_' ) && ( i == 0 || SQL[ i - 1 ] != ':' ) )
-					return SQL[ i ];
-			}
-			return ':';
-		}
-
-		// the command's parameter behind the value text at Span, or null when it is no parameter
-		private static DbParameter FindParameter( DbCommand Command, string SQL, int[] D, int[] Span )
+		// the command's parameter behind the value text at Span, or null when it is no :parameter
+		private static DbParameter FindParameter( DbCommand Command, string SQL, int[] Span )
 		{
 			string Text = SQL.Substring( Span[ 0 ], Span[ 1 ] - Span[ 0 ] );
-			if( Text == "?" )
-			{
-				int Idx = CountMarks( SQL, D, Span[ 0 ] );
-				return Idx < Command.Parameters.Count ? Command.Parameters[ Idx ] : null;
-			}
-			if( Text.Length < 2 || ( Text[ 0 ] != ':' && Text[ 0 ] != '@' ) )
+			if( Text.Length < 2 || Text[ 0 ] != ':' )
 				return null;
 			foreach( DbParameter P in Command.Parameters )
 			{
-				if( string.Equals( P.ParameterName, Text, StringComparison.OrdinalIgnoreCase ) ||
-					string.Equals( P.ParameterName, Text.Substring( 1 ), StringComparison.OrdinalIgnoreCase ) )
+				if( string.Equals( P.ParameterName, Text.Substring( 1 ), StringComparison.OrdinalIgnoreCase ) )
 					return P;
 			}
 			return null;
 		}
 
-		private static void SetValueParameter( DbCommand Command, string SQL, int[] D, int[] Span, string Field, object Value )
+		private static void SetValueParameter( DbCommand Command, string SQL, int[] Span, string Field, object Value )
 		{
-			DbParameter P = FindParameter( Command, SQL, D, Span );
+			DbParameter P = FindParameter( Command, SQL, Span );
 			if( P != null )
 				P.Value = Value;
 			else
-				Command.CommandText = SQL.Substring( 0, Span[ 0 ] ) + AddParameter( Command, SQL, D, Span[ 0 ], Field, Value ) + SQL.Substring( Span[ 1 ] );
+				Command.CommandText = SQL.Substring( 0, Span[ 0 ] ) + AddParameter( Command, Field, Value ) + SQL.Substring( Span[ 1 ] );
 		}
 
-		/// <summary>
-		/// Adds a parameter for a marker that will be written at Pos and returns the marker text.
-		/// Positional (?) parameters are inserted in text order; named ones get the field's name,
-		/// written like the command's other parameter names (with or without the prefix).
-		/// </summary>
-		private static string AddParameter( DbCommand Command, string SQL, int[] D, int Pos, string Field, object Value )
+		// adds a parameter named after the field and returns its marker text
+		private static string AddParameter( DbCommand Command, string Field, object Value )
 		{
 			DbParameter P = Command.CreateParameter();
 			P.Value = Value;
-			char Mark = ParameterMark( SQL, D );
-			if( Mark == '?' )
-			{
-				P.ParameterName = Field;
-				Command.Parameters.Insert( CountMarks( SQL, D, Pos ), P );
-				return "?";
-			}
-			bool Prefixed = Command.Parameters.Count > 0 && Command.Parameters[ 0 ].ParameterName.StartsWith( Mark.ToString() );
-			P.ParameterName = Prefixed ? Mark + Field : Field;
+			P.ParameterName = Field;
 			Command.Parameters.Add( P );
-			return Mark + Field;
+			return ":" + Field;
 		}
 
 		#endregion

@@ -14,13 +14,9 @@ namespace Devart.Data.PostgreSql
 	{
 		private bool m_quoted;
 
-		public PgSqlCommandBuilder()
+		public PgSqlCommandBuilder( PgSqlDataAdapter adapter )
 		{
 			KeyFields = "";
-		}
-		public PgSqlCommandBuilder( PgSqlDataAdapter adapter )
-			: this()
-		{
 			DataAdapter = adapter;
 		}
 

@@ -1,7 +1,7 @@
 // Replacement for the PostgreSQL ADO.NET provider that ObvaNex was written against, handing the work
 // to Npgsql: the connection is an NpgsqlConnection. GetSchema answers the collections ObvaNex reads
 // ("tables", "columns", "indexes", "foreignkeys") from the server's catalog, under the column names the
-// callers read; any other collection is Npgsql's own.
+// callers read.
 
 using System;
 using System.Data;
@@ -17,16 +17,16 @@ namespace Devart.Data.PostgreSql
 		private const string SQL_SCHEMA = "n.nspname = coalesce( @schema, current_schema() )";
 
 		private const string SQL_TABLES =
-			"select c.relname as name, n.nspname as schema " +
+			"select c.relname as name " +
 			"from pg_catalog.pg_class c join pg_catalog.pg_namespace n on n.oid = c.relnamespace " +
 			"where c.relkind in ( 'r', 'p' ) and " + SQL_SCHEMA + " and ( @table is null or c.relname = @table ) " +
 			"order by c.relname";
 
 		private const string SQL_COLUMNS =
-			"select a.attname as name, c.relname as \"table\", t.typname as typename, " +
+			"select a.attname as name, t.typname as typename, " +
 			"case when t.typname in ( 'varchar', 'bpchar' ) and a.atttypmod > 4 then a.atttypmod - 4 " +
 			"when t.typlen > 0 then t.typlen else 0 end as length, " +
-			"not a.attnotnull as nullable, pg_catalog.pg_get_expr( d.adbin, d.adrelid ) as defaultvalue, a.attnum as position " +
+			"not a.attnotnull as nullable, pg_catalog.pg_get_expr( d.adbin, d.adrelid ) as defaultvalue " +
 			"from pg_catalog.pg_attribute a join pg_catalog.pg_class c on c.oid = a.attrelid " +
 			"join pg_catalog.pg_namespace n on n.oid = c.relnamespace join pg_catalog.pg_type t on t.oid = a.atttypid " +
 			"left join pg_catalog.pg_attrdef d on d.adrelid = a.attrelid and d.adnum = a.attnum " +
@@ -35,7 +35,7 @@ namespace Devart.Data.PostgreSql
 			"order by c.relname, a.attnum";
 
 		private const string SQL_INDEXES =
-			"select ci.relname as indexname, ct.relname as \"table\", i.indisunique as isunique, i.indisprimary as isprimary " +
+			"select ci.relname as indexname, i.indisunique as isunique, i.indisprimary as isprimary " +
 			"from pg_catalog.pg_index i join pg_catalog.pg_class ci on ci.oid = i.indexrelid " +
 			"join pg_catalog.pg_class ct on ct.oid = i.indrelid join pg_catalog.pg_namespace n on n.oid = ct.relnamespace " +
 			"where " + SQL_SCHEMA + " and ( @table is null or ct.relname = @table ) " +
@@ -44,7 +44,7 @@ namespace Devart.Data.PostgreSql
 		private const string SQL_FOREIGNKEYS =
 			"select c.conname as name, t.relname as \"table\", c.conkey::text as columnindexes, " +
 			"r.relname as referencedtable, c.confkey::text as foreigncolumnindexes, " +
-			"c.confdeltype::text as deleteactioncode, c.confupdtype::text as updateactioncode " +
+			"c.confdeltype::text as deleteactioncode " +
 			"from pg_catalog.pg_constraint c join pg_catalog.pg_class t on t.oid = c.conrelid " +
 			"join pg_catalog.pg_namespace n on n.oid = t.relnamespace join pg_catalog.pg_class r on r.oid = c.confrelid " +
 			"where c.contype = 'f' and " + SQL_SCHEMA + " and ( @table is null or t.relname = @table ) " +
@@ -52,10 +52,6 @@ namespace Devart.Data.PostgreSql
 
 		private readonly NpgsqlConnection m_connection;
 
-		public PgSqlConnection()
-		{
-			m_connection = new NpgsqlConnection();
-		}
 		public PgSqlConnection( string connectionString )
 		{
 			m_connection = new NpgsqlConnection( connectionString );
@@ -83,13 +79,6 @@ namespace Devart.Data.PostgreSql
 			set
 			{
 				m_connection.ConnectionString = value;
-			}
-		}
-		public override int ConnectionTimeout
-		{
-			get
-			{
-				return m_connection.ConnectionTimeout;
 			}
 		}
 		public override string Database
@@ -171,7 +160,7 @@ namespace Devart.Data.PostgreSql
 					sql = SQL_FOREIGNKEYS;
 					break;
 				default:
-					return PgSqlException.Guard( () => m_connection.GetSchema( collectionName, restrictionValues ) );
+					throw new NotSupportedException( "GetSchema: no collection " + collectionName );
 			}
 
 			using( NpgsqlCommand cmd = new NpgsqlCommand( sql, m_connection ) )

@@ -24,10 +24,6 @@ namespace Devart.Data.PostgreSql
 			{
 				return (PgSqlCommand)base.Command;
 			}
-			set
-			{
-				base.Command = value;
-			}
 		}
 	}
 
@@ -49,10 +45,6 @@ namespace Devart.Data.PostgreSql
 			get
 			{
 				return (PgSqlCommand)base.SelectCommand;
-			}
-			set
-			{
-				base.SelectCommand = value;
 			}
 		}
 

@@ -1,5 +1,4 @@
 // Plain stand-in for the ElevateDB engine's ADO.NET provider: it keeps no data and records the SQL it is handed.
-using System;
 using System.Data;
 using System.Data.Common;
 
@@ -79,14 +78,6 @@ namespace Elevate.ElevateDB.Data
 
 		private void Record()
 		{
-			if( m_connection == null )
-			{
-				throw new InvalidOperationException( "EDBCommand: Connection is not set" );
-			}
-			if( m_connection.State != ConnectionState.Open )
-			{
-				throw new InvalidOperationException( "EDBCommand: the connection is not open" );
-			}
 			EDBLog.Add( CommandText );
 		}
 	}

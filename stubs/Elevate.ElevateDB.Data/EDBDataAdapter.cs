@@ -15,22 +15,18 @@ namespace Elevate.ElevateDB.Data
 		}
 
 		/// <summary>The statement about to be sent; null when there is nothing to send for the row.</summary>
-		public new EDBCommand Command { get { return (EDBCommand)base.Command; } set { base.Command = value; } }
+		public new EDBCommand Command { get { return (EDBCommand)base.Command; } }
 	}
 
 	/// <summary>
 	/// Fill records the select and adds no rows. Update sends one statement per changed row: the command
-	/// comes from InsertCommand/UpdateCommand/DeleteCommand or, when unset, from the attached
-	/// EDBCommandBuilder; RowUpdating may change it or skip the row; the text is then recorded.
+	/// comes from the attached EDBCommandBuilder; RowUpdating may change it or skip the row; the text is
+	/// then recorded.
 	/// </summary>
-	public class EDBDataAdapter : DbDataAdapter, IDbDataAdapter
+	public class EDBDataAdapter : DbDataAdapter
 	{
 		// Named as cDB_EDB.FillTableFromAdap expects: it swaps in a new connection by reflection after a lost one.
 		private EDBConnection _Connection;
-		private EDBCommand m_selectCommand;
-		private EDBCommand m_insertCommand;
-		private EDBCommand m_updateCommand;
-		private EDBCommand m_deleteCommand;
 		internal EDBCommandBuilder m_builder;
 
 		public event EDBRowUpdatingEventHandler RowUpdating;
@@ -38,15 +34,10 @@ namespace Elevate.ElevateDB.Data
 		public EDBDataAdapter( string selectSql, EDBConnection connection )
 		{
 			_Connection = connection;
-			m_selectCommand = new EDBCommand( selectSql, connection );
+			base.SelectCommand = new EDBCommand( selectSql, connection );
 		}
 
-		public new EDBCommand SelectCommand { get { return m_selectCommand; } set { m_selectCommand = value; } }
-
-		IDbCommand IDbDataAdapter.SelectCommand { get { return m_selectCommand; } set { m_selectCommand = (EDBCommand)value; } }
-		IDbCommand IDbDataAdapter.InsertCommand { get { return m_insertCommand; } set { m_insertCommand = (EDBCommand)value; } }
-		IDbCommand IDbDataAdapter.UpdateCommand { get { return m_updateCommand; } set { m_updateCommand = (EDBCommand)value; } }
-		IDbCommand IDbDataAdapter.DeleteCommand { get { return m_deleteCommand; } set { m_deleteCommand = (EDBCommand)value; } }
+		public new EDBCommand SelectCommand { get { return (EDBCommand)base.SelectCommand; } set { base.SelectCommand = value; } }
 
 		protected override int Fill( DataTable[] dataTables, int startRecord, int maxRecords, IDbCommand command, CommandBehavior behavior )
 		{
@@ -66,27 +57,24 @@ namespace Elevate.ElevateDB.Data
 			foreach( DataRow row in dataRows )
 			{
 				StatementType type;
-				EDBCommand cmd;
 				switch( row.RowState )
 				{
 					case DataRowState.Added:
 						type = StatementType.Insert;
-						cmd = m_insertCommand;
 						break;
 					case DataRowState.Modified:
 						type = StatementType.Update;
-						cmd = m_updateCommand;
 						break;
 					case DataRowState.Deleted:
 						type = StatementType.Delete;
-						cmd = m_deleteCommand;
 						break;
 					default:
 						continue;
 				}
-				if( cmd == null && m_builder != null && m_builder.DataAdapter == this )
+				EDBCommand cmd = null;
+				if( m_builder != null && m_builder.DataAdapter == this )
 				{
-					cmd = m_builder.BuildCommand( row, type, m_selectCommand != null ? m_selectCommand.CommandText : "" );
+					cmd = m_builder.BuildCommand( row, type, SelectCommand != null ? SelectCommand.CommandText : "" );
 				}
 				EDBRowUpdatingEventArgs e = new EDBRowUpdatingEventArgs( row, cmd, type, tableMapping ?? new DataTableMapping() );
 				OnRowUpdating( e );

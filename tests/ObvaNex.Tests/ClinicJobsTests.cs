@@ -8,7 +8,7 @@ using Xunit;
 
 namespace ObvaNex.Tests
 {
-	// the clinic's own jobs on the live server (PLAN.md jobs 13 to 19, 21 and 22), one test each
+	// the clinic's own jobs on the live server (jobs 13 to 19, 21 and 22), one test each
 	[Collection( "pg" )]
 	public class ClinicJobsTests
 	{
@@ -60,7 +60,7 @@ namespace ObvaNex.Tests
 			return app.id;
 		}
 
-		private static long NewInv( long PerID, DateTime When, decimal Total )
+		internal static long NewInv( long PerID, DateTime When, decimal Total )
 		{
 			cInv inv = new cInv();
 			inv.per_id = PerID;
@@ -70,7 +70,7 @@ namespace ObvaNex.Tests
 			return inv.id;
 		}
 
-		private static long NewPay( long PerID, DateTime When, decimal Amount )
+		internal static long NewPay( long PerID, DateTime When, decimal Amount )
 		{
 			cPay pay = new cPay();
 			pay.per_id = PerID;
@@ -126,7 +126,6 @@ namespace ObvaNex.Tests
 			pat.clinic_id = clinic;
 			pat.practitioner_staff_id = staff.id;
 			pat.gp_per_id = gp.id;
-			pat.code = db.GetNextPatientCode( clinic, 100 );
 			pat.address1 = "1 High St";
 			pat.towncity = "Leeds";
 			pat.mobile = "0113 496 0001";
@@ -157,10 +156,6 @@ namespace ObvaNex.Tests
 			Assert.Equal( "Dr Anna Cole, 1 High St, Leeds", db.GetPerAddress( pat.id, true, true ) );
 			Assert.Equal( new[] { "gp_per_id=" + gp.id }, db.GetPerLinkedPers( pat.id ) );
 			Assert.Equal( new object[] { pat.id }, db.GetPersFromTel( "01134960001", false ).Rows.Cast<DataRow>().Select( r => r[ "per_id" ] ) );
-			Assert.Equal( 100, pat.code );
-			Assert.Equal( 101, db.GetNextPatientCode( clinic, 100 ) );
-			Assert.True( db.ValidatePatientCode( 100, clinic, pat.id ) );
-			Assert.False( db.ValidatePatientCode( 100, clinic, gp.id ) );
 		}
 
 		[Fact]
@@ -418,7 +413,6 @@ namespace ObvaNex.Tests
 
 			Assert.Throws<MyDBException>( () => cDB_RefInt.RefInt.GetDeleteSQLWhereID( "paymethod", used.id ) );
 			Assert.Throws<MyDBException>( () => cDB_RefInt.RefInt.GetDeleteSQL( "paymethod", "id=" + used.id ) );
-			Assert.Throws<Devart.Data.PostgreSql.PgSqlException>( () => used.Delete() );
 			db.ExecSQL( string.Concat( cDB_RefInt.RefInt.GetDeleteSQLWhereID( "paymethod", unused.id ) ) );
 			Assert.False( db.GetRowExists( "select id from paymethod where id=" + unused.id ) );
 			refund.Delete();

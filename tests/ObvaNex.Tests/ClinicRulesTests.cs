@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using ObvaNex;
 using PSLib;
 using Xunit;
@@ -92,6 +94,30 @@ namespace ObvaNex.Tests
 			Assert.Equal( "Webb Ltd, 2 Mill Lane, York YO1 7HH", db.GetPerAddress( per.id, false, true ) );
 			Assert.Equal( "Dock Co" + nl + "3 Dock St" + nl + "Hull", db.GetCompanyAddress( company.id ) );
 			Assert.Equal( "Dock Co, 3 Dock St, Hull", db.GetCompanyAddress( company.id, true ) );
+		}
+
+		// the literals the SQL builders write ignore the user's culture (here a decimal comma and '.' between hours and minutes)
+		[Fact]
+		public void LiteralsIgnoreTheCulture()
+		{
+			cDB_PGSQL db = m_server.NewDB();
+			long per = ClinicJobsTests.NewPer( "", "Ida", "Roe", true, false ).id;
+			long inv = ClinicJobsTests.NewInv( per, DateTime.Today, 10.5m ), pay = ClinicJobsTests.NewPay( per, DateTime.Today, 10.5m );
+			CultureInfo old = Thread.CurrentThread.CurrentCulture;
+			CultureInfo german = (CultureInfo)new CultureInfo( "de-DE" ).Clone();
+			german.DateTimeFormat.TimeSeparator = ".";
+			Thread.CurrentThread.CurrentCulture = german;
+			try
+			{
+				Assert.Equal( 10.5m, db.DistributePayToOutstandingInv( pay, per, 10.5m ) );
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = old;
+			}
+			DataRow alloc = db.GetDataRow( "select amount, allocdatetime from alloc where inv_id=" + inv );
+			Assert.Equal( 10.5m, alloc[ "amount" ] );
+			Assert.InRange( (DateTime)alloc[ "allocdatetime" ], DateTime.Now.AddMinutes( -1 ), DateTime.Now );
 		}
 
 		[Fact]

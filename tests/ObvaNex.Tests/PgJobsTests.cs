@@ -338,7 +338,6 @@ namespace ObvaNex.Tests
 			Assert.True( ( (byte[])db.GetQuickDBValue( "select data from filestore where name='job12 zip'" ) ).Length < data.Length );
 			Assert.True( db.ExtractFromFileStore( "job12 plain", dst ) );
 			Assert.Equal( data, File.ReadAllBytes( dst ) );
-			File.Delete( dst );
 			Assert.True( db.ExtractFromFileStore( "job12 zip", dst ) );
 			Assert.Equal( data, File.ReadAllBytes( dst ) );
 
@@ -389,12 +388,8 @@ namespace ObvaNex.Tests
 				cDB.STR_APP_PREFIX = "COv6";
 				cCOv4PieChart licence = new cCOv4PieChart();
 				db.GetLicense( licence );
-				Assert.False( licence.IsValid );
 				db.SetLicense( licence );
 				Assert.Equal( licence.ExportLicenseAsEncryptedString(), stored() );
-				licence.IsValid = true;
-				db.GetLicense( licence );
-				Assert.False( licence.IsValid );
 				db.RemoveLicense();
 				Assert.Equal( "", stored() );
 

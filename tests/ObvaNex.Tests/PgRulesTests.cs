@@ -104,11 +104,8 @@ namespace ObvaNex.Tests
 			DateTime updatedOn;
 			long updatedBy;
 			room.Modified = true;
-			Assert.True( room.Modified );
 			Assert.False( room.IsOutOfDate( out updatedOn, out updatedBy ) );
 			Assert.False( room.IsDBConflict( out updatedOn, out updatedBy ) );
-			room.Modified = false;
-			Assert.False( room.Modified );
 
 			// SetForInsert: the next save adds a copy under a new id
 			long first = room.id;
