@@ -12,14 +12,8 @@ namespace Devart.Data.PostgreSql
 		// Npgsql refuses a connection timeout above 1024 seconds
 		private const int MAX_TIMEOUT = 1024;
 
-		private bool m_unicode = true;
-
 		public string UserId
 		{
-			get
-			{
-				return GetString( "Username" );
-			}
 			set
 			{
 				this[ "Username" ] = value;
@@ -27,10 +21,6 @@ namespace Devart.Data.PostgreSql
 		}
 		public string Password
 		{
-			get
-			{
-				return GetString( "Password" );
-			}
 			set
 			{
 				this[ "Password" ] = value;
@@ -38,10 +28,6 @@ namespace Devart.Data.PostgreSql
 		}
 		public string Host
 		{
-			get
-			{
-				return GetString( "Host" );
-			}
 			set
 			{
 				this[ "Host" ] = value;
@@ -49,10 +35,6 @@ namespace Devart.Data.PostgreSql
 		}
 		public int Port
 		{
-			get
-			{
-				return Convert.ToInt32( GetValue( "Port", 5432 ) );
-			}
 			set
 			{
 				this[ "Port" ] = value;
@@ -60,33 +42,20 @@ namespace Devart.Data.PostgreSql
 		}
 		public string Database
 		{
-			get
-			{
-				return GetString( "Database" );
-			}
 			set
 			{
 				this[ "Database" ] = value;
 			}
 		}
-		// Npgsql always talks UTF-8 to the server, so the flag is only kept
+		// Npgsql always talks UTF-8 to the server, so the flag is not kept
 		public bool Unicode
 		{
-			get
-			{
-				return m_unicode;
-			}
 			set
 			{
-				m_unicode = value;
 			}
 		}
 		public string Schema
 		{
-			get
-			{
-				return GetString( "Search Path" );
-			}
 			set
 			{
 				this[ "Search Path" ] = value;
@@ -94,10 +63,6 @@ namespace Devart.Data.PostgreSql
 		}
 		public bool Pooling
 		{
-			get
-			{
-				return Convert.ToBoolean( GetValue( "Pooling", true ) );
-			}
 			set
 			{
 				this[ "Pooling" ] = value;
@@ -105,24 +70,10 @@ namespace Devart.Data.PostgreSql
 		}
 		public int ConnectionTimeout
 		{
-			get
-			{
-				return Convert.ToInt32( GetValue( "Timeout", 15 ) );
-			}
 			set
 			{
 				this[ "Timeout" ] = Math.Max( 0, Math.Min( value, MAX_TIMEOUT ) );
 			}
-		}
-
-		private object GetValue( string keyword, object defaultValue )
-		{
-			object value;
-			return TryGetValue( keyword, out value ) ? value : defaultValue;
-		}
-		private string GetString( string keyword )
-		{
-			return Convert.ToString( GetValue( keyword, "" ) );
 		}
 	}
 }
