@@ -400,9 +400,9 @@ namespace ObvaNex
 
                 case "double":
                     if (beforestr.Contains(">"))
-                        return double.MinValue.ToString();
+                        return double.MinValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     if (beforestr.Contains("<"))
-                        return double.MaxValue.ToString();
+                        return double.MaxValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     return 0.ToString();
 
                 // After "=" this gives true. Otherwise it gives null.

@@ -44,10 +44,9 @@ namespace ObvaNex
             // ".
             sql = PSLib.cString.StrReplaceNonQuoted(sql, "trim(both ' ' from both ' ' from ", "trim(both ' ' from ", '\'', true);                        
             
-            // View expansion below looks for "top 0", so it relies on the "top" already being
-            // rewritten; with this order that check only sees text this step left behind.
-            sql = AdjustSQL_TOP(sql);
+            // View expansion looks for "top 0" and adds its own, so top is rewritten after it.
             sql = AdjustSQL_FROMView(sql);
+            sql = AdjustSQL_TOP(sql);
             sql = AdjustSQL_Insert(sql);
             sql = AdjustSQL_Update(sql);
             sql = AdjustSQL_Delete(sql);
@@ -124,14 +123,14 @@ namespace ObvaNex
             if (sql.IndexOf("top 0") > 0) // we are asking for an empty set
             {
                 //forcibly make the view sql look empty
-                viewSQL = PSLib.cString.StrReplaceNC(viewSQL, "union", "top 0 union");
+                viewSQL = PSLib.cString.StrReplaceNC(viewSQL, "union", " top 0 union");
                 viewSQL = viewSQL.Trim(new char[] { ';', ' ' });
                 viewSQL += " top 0;";
                 set0 = true;
             }
             string wherecl = PSLib.cDBFuncs.SQLExtractWhere(sql);
             // Pads operators and parentheses so that splitting on spaces gives separate tokens.
-            // The two fixes after it rejoin "<=" and ">=", which the padding splits apart.
+            // The fixes after it rejoin "<=", ">=" and "<>", which the padding splits apart.
             wherecl = wherecl.Replace("=", " = ");
             wherecl = wherecl.Replace("< =", "<=");
             wherecl = wherecl.Replace("> =", ">=");
@@ -139,6 +138,7 @@ namespace ObvaNex
             wherecl = wherecl.Replace(")", " )");
             wherecl = wherecl.Replace("<", " <");
             wherecl = wherecl.Replace(">", " >");
+            wherecl = wherecl.Replace("< >", "<>");
             string[] unions = viewSQL.Split(new string[] { "union" }, StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < unions.Length; i++)
             {

@@ -42,8 +42,10 @@ namespace ObvaNex
 
         List<cCon> m_lst = new List<cCon>();
 
+        // Every thread shares m_lst, so each method works on it under this lock.
         internal EDBConnection FindEDBConnection(int ThreadID, string ConStr)
         {
+            lock (m_lst)
             foreach (cCon con in m_lst)
             {
                 // Lookup matches both thread and connection string, so one thread may hold several
@@ -60,12 +62,15 @@ namespace ObvaNex
 
         internal void AddCon(int ThreadID, string ConStr, EDBConnection con)
         {
+            lock (m_lst)
             m_lst.Add(new cCon(ThreadID, ConStr, con));
         }
 
         internal void FreeCon(EDBConnection EDBCon)
         {
             if (EDBCon == null) return;
+            lock (m_lst)
+            {
             cCon con = null;
             // Scans from the end so RemoveAt in the handler does not shift entries still to be
             // visited.
@@ -82,9 +87,8 @@ namespace ObvaNex
                 }
                 catch (Exception)
                 {
-                    // this might happen because m_lst.Count is not
-                    // atomic and could be outdated by the time this
-                    // function is called.
+                    // Under the lock the index stays valid, so this entry is only dropped if
+                    // reading it fails.
                     m_lst.RemoveAt(i);
                 }
             }
@@ -107,6 +111,7 @@ namespace ObvaNex
                 catch (Exception) { }
             }
             CleanupUnusedCons();
+            }
         }
 
         /// <summary>
@@ -114,12 +119,15 @@ namespace ObvaNex
         /// </summary>
         internal void ClearAllConnections()
         {
+            lock (m_lst)
+            {
             foreach (cCon con in m_lst)
             {
                 con.Connection.Close();
                 con.Connection.Dispose();
             }
             m_lst.Clear();
+            }
         }
 
         private void CleanupUnusedCons()

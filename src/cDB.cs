@@ -378,10 +378,9 @@ namespace ObvaNex
                     System.IO.MemoryStream fstr =
                         new System.IO.MemoryStream((byte[])Row["data"]);
                     fstr.Position = 0;
-                    System.IO.FileStream f_outfstr =
-                        System.IO.File.Create(OutputFileName);
+                    using (System.IO.FileStream f_outfstr =
+                        System.IO.File.Create(OutputFileName))
                     fstr.WriteTo(f_outfstr);
-                    f_outfstr.Close();
                 }
                 else
                 {
@@ -821,6 +820,9 @@ namespace ObvaNex
 
         public Dictionary<long, string> GetPerNames(long[] per_ids, cString.eNameFormat NameFormat)
         {
+            if (per_ids.Length == 0)
+                return new Dictionary<long, string>();
+
             DataTable tbl = GetCannedTable(
                 "select id, title, firstname, middlename, lastname, knownas, code from per where id in (" +
                 cMisc.ListToString(per_ids, ',') + ")");

@@ -439,6 +439,7 @@ namespace ObvaNex
             m_table = SrcRow.Table.Clone();
             m_table.TableName = m_tableName;
             m_table.ImportRow(SrcRow);
+            Row.AcceptChanges();
             Check2StateBOOLsForCustomTables();
             Backup();
         }

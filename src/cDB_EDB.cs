@@ -938,6 +938,7 @@ namespace ObvaNex
             if (m_adapterCons.ContainsKey(adap))
             {
                 m_cachedCons.FreeCon(m_adapterCons[adap]);
+                m_adapterCons.Remove(adap);
             }
 
             if (m_adapterBuilders.ContainsKey(adap))
@@ -1009,7 +1010,7 @@ namespace ObvaNex
                 // carrying the row id.
                 Regex reID = new Regex("\"id\"\\s=\\s:\\w*");
                 Match m = reID.Match(command);
-                if (m != null)
+                if (m.Success)
                 {
                     string paramName = cString.StrGetValue(m.Value.Replace(" ", ""));
                     DbParameter prm = e.Command.Parameters[paramName];
@@ -1379,11 +1380,10 @@ namespace ObvaNex
                     try
                     {
                         this.ExecSQL("DROP VIEW " + failedViews[v]);
-                        failedViews.RemoveAt(v);
+                        failedViews.RemoveAt(v--);
                     }
                     catch (Exception)
                     {
-                        v++;
                     }
                 }
                 failedViews.Reverse();
@@ -1392,11 +1392,10 @@ namespace ObvaNex
                     try
                     {
                         this.ExecSQL("DROP VIEW " + failedViews[v]);
-                        failedViews.RemoveAt(v);
+                        failedViews.RemoveAt(v--);
                     }
                     catch (Exception)
                     {
-                        v++;
                     }
                 }
                 // Reordering the remaining names gives dependency chains a chance to be dropped in

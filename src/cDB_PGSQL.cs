@@ -1042,7 +1042,7 @@ namespace ObvaNex
 		}
 		public override bool IsDuplicateRecordException( Exception E )
 		{
-			return E is PgSqlException;
+			return E is PgSqlException && E.Message.StartsWith( "duplicate key value" );
 		}
 		public override String HandleDBException( Exception E )
 		{

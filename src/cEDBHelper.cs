@@ -155,8 +155,6 @@ namespace ObvaNex
                     Cmd.ExecuteNonQuery();
                     Cmd.CommandText = "CREATE USER \"std_user\" password 'STD_USER_PASSWORD_PLACEHOLDER';";
                     Cmd.ExecuteNonQuery();
-                    Cmd.CommandText = "GRANT \"Administrators\" TO \"std_user\"";
-                    Cmd.ExecuteNonQuery();
                 }
             }
         }

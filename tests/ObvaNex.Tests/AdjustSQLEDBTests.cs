@@ -47,6 +47,9 @@ namespace ObvaNex.Tests
 			cAdjustSQL_EDB Adj = NewAdjuster();
 			Assert.Equal( "select a.inv_id as id, sum(a.amount) as amtalloc from alloc a where a.inv_id = 5 group by a.inv_id \n union  \nselect i.id, 0 from inv i where (i.x=1) and (i.id = 5);",
 				Adj.AdjustSQL( "select * from view_invamtalloc where id=5" ) );
+			// "top 0" asks for no rows from any branch; "<>" stays one operator
+			Assert.Equal( "select a.inv_id as id, sum(a.amount) as amtalloc from alloc a where (a.inv_id <>5) and ((0=1)) group by a.inv_id \n range 0 to 0  union  \nselect i.id, 0 from inv i where ((i.x=1) and (i.id <>5)) and ((0=1)) range 0 to 0;",
+				Adj.AdjustSQL( "select * from view_invamtalloc where id<>5 top 0" ) );
 			// [ForceView] keeps the view name
 			Assert.Equal( "select * from view_invamtalloc where id=5", Adj.AdjustSQL( "select * from view_invamtalloc[ForceView] where id=5" ) );
 		}

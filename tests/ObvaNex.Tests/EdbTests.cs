@@ -152,10 +152,9 @@ namespace ObvaNex.Tests
 				"CREATE USER \"admin\" password 'ADMIN_PASSWORD_PLACEHOLDER';",
 				"GRANT \"Administrators\" TO \"admin\";",
 				"CREATE USER \"std_user\" password 'STD_USER_PASSWORD_PLACEHOLDER';",
-				"GRANT \"Administrators\" TO \"std_user\"",
 				"ALTER USER \"Administrator\" PASSWORD 'ADMIN_PASSWORD_PLACEHOLDER';",
-				"CREATE DATABASE \"" + cDB_EDB.EDB_LOCAL_DBNAME + "\" PATH '" + m_folder.Replace( "'", "''" ) + "';" }, EDBLog.Statements.Take( 6 ) );
-			Assert.StartsWith( "CREATE TABLE \"abbr\"", EDBLog.Statements[ 6 ] );
+				"CREATE DATABASE \"" + cDB_EDB.EDB_LOCAL_DBNAME + "\" PATH '" + m_folder.Replace( "'", "''" ) + "';" }, EDBLog.Statements.Take( 5 ) );
+			Assert.StartsWith( "CREATE TABLE \"abbr\"", EDBLog.Statements[ 5 ] );
 			Assert.True( Directory.Exists( m_folder ) );
 			Assert.Equal( new[] { m_folder }, Values( db.ConnectionStr, "ConfigPath" ) );
 			Assert.Equal( Path.GetFileName( m_folder ).Replace( "_", " " ), db.DatabaseName );
@@ -301,6 +300,23 @@ namespace ObvaNex.Tests
 			t.Start();
 			t.Join();
 			Assert.NotSame( con, other );
+
+			// threads that look up, add and free connections at the same time all get through
+			Exception failed = null;
+			Thread[] workers = Enumerable.Range( 0, 40 ).Select( n => new Thread( () =>
+			{
+				try
+				{
+					for( int i = 0; i < 200; i++ ) db.ExecSQL( "delete from reclock", false );
+				}
+				catch( Exception ex )
+				{
+					failed = ex;
+				}
+			} ) ).ToArray();
+			Array.ForEach( workers, w => w.Start() );
+			Array.ForEach( workers, w => w.Join() );
+			Assert.Null( failed );
 			db.DatabaseName = "South";
 			Assert.NotSame( con, db.GetConnectionObject() );
 

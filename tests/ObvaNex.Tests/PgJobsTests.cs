@@ -213,6 +213,8 @@ namespace ObvaNex.Tests
 				message( () => db.AddStringColumn( "room", "name", 10 ) ) );
 			Assert.Equal( "PGSQL_MISSING_VIEW", message( () => db.GetCannedTable( "select * from view_nosuch" ) ) );
 			Assert.Equal( "", message( () => db.ExecSQL( "select 1/0" ) ) );
+			Assert.False( db.IsDuplicateRecordException( Record.Exception( () => db.ExecSQL( "select 1/0" ) ) ) );
+			Assert.True( db.IsDuplicateRecordException( Record.Exception( () => db.ExecSQL( "insert into filestore (id, name) values (" + db.GenerateID() + ", 'job8')" ) ) ) );
 			Assert.Equal( "", db.HandleDBException( new Exception( "column \"x\" already exists" ) ) );
 		}
 

@@ -114,6 +114,15 @@ namespace ObvaNex.Tests
 			Assert.NotEqual( first, room.id );
 			Assert.Equal( 2, db.GetRowCount( "select id from room where name = 'a b'" ) );
 
+			// LoadFromRow on a row still marked Added: Save updates the stored record
+			DataRow added = db.GetDataRow( "select * from room where id=" + first, true );
+			added.SetAdded();
+			cRoom copy = new cRoom();
+			copy.LoadFromRow( added );
+			copy.name = "a c";
+			copy.Save();
+			Assert.Equal( "a c", new cRoom( first ).name );
+
 			room.Load( -5, true );
 			Assert.Equal( -1, room.id );
 			Assert.Throws<MyDBException>( () => room.Load( -5 ) );
