@@ -202,7 +202,10 @@ namespace ObvaNex.Tests
 			{
 				Exception ex = Record.Exception( Work );
 				Assert.True( db.IsDBException( ex ) );
-				return db.HandleDBException( ex );
+				string handled = db.HandleDBException( ex );
+				// only a duplicate key counts as a duplicate record
+				Assert.Equal( handled.EndsWith( "|Duplicate Record Value" ), db.IsDuplicateRecordException( ex ) );
+				return handled;
 			};
 			Assert.Equal( "Please enter a value for the field 'name'.|Required Field Value Missing",
 				message( () => db.ExecSQL( "insert into abbr (id, expanded) values (1, 'x')" ) ) );
@@ -213,8 +216,6 @@ namespace ObvaNex.Tests
 				message( () => db.AddStringColumn( "room", "name", 10 ) ) );
 			Assert.Equal( "PGSQL_MISSING_VIEW", message( () => db.GetCannedTable( "select * from view_nosuch" ) ) );
 			Assert.Equal( "", message( () => db.ExecSQL( "select 1/0" ) ) );
-			Assert.False( db.IsDuplicateRecordException( Record.Exception( () => db.ExecSQL( "select 1/0" ) ) ) );
-			Assert.True( db.IsDuplicateRecordException( Record.Exception( () => db.ExecSQL( "insert into filestore (id, name) values (" + db.GenerateID() + ", 'job8')" ) ) ) );
 			Assert.Equal( "", db.HandleDBException( new Exception( "column \"x\" already exists" ) ) );
 		}
 
