@@ -799,16 +799,16 @@ namespace ObvaNex
             string Name = cString.BuildName(tbl.Rows[0], NameFormat);
 
             if (cDBFuncs.ToBool(tbl.Rows[0]["iscontact"]))
-                PerType += 2;
+                PerType += (int)ePerType.Contact;
 
             if (cDBFuncs.ToBool(tbl.Rows[0]["ispatient"]))
-                PerType += 1;
+                PerType += (int)ePerType.Patient;
 
             if (!(tbl.Rows[0]["staff_id"] is DBNull))
-                PerType += 4;
+                PerType += (int)ePerType.Staff;
 
             if (cDBFuncs.ToBool(tbl.Rows[0]["ispractitioner"]))
-                PerType += 8;
+                PerType += (int)ePerType.Practitioner;
 
             return Name;
         }
@@ -853,16 +853,16 @@ namespace ObvaNex
             int PerType = 0;
 
             if (cDBFuncs.ToBool(tbl.Rows[0]["iscontact"]))
-                PerType += 2;
+                PerType += (int)ePerType.Contact;
 
             if (cDBFuncs.ToBool(tbl.Rows[0]["ispatient"]))
-                PerType += 1;
+                PerType += (int)ePerType.Patient;
 
             if (!(tbl.Rows[0]["staff_id"] is DBNull))
-                PerType += 4;
+                PerType += (int)ePerType.Staff;
 
             if (cDBFuncs.ToBool(tbl.Rows[0]["ispractitioner"]))
-                PerType += 8;
+                PerType += (int)ePerType.Practitioner;
 
             return PerType;
 
@@ -886,16 +886,16 @@ namespace ObvaNex
                 int PerType = 0;
 
                 if (cDBFuncs.ToBool(row["iscontact"]))
-                    PerType += 2;
+                    PerType += (int)ePerType.Contact;
 
                 if (cDBFuncs.ToBool(row["ispatient"]))
-                    PerType += 1;
+                    PerType += (int)ePerType.Patient;
 
                 if (!(row["staff_id"] is DBNull))
-                    PerType += 4;
+                    PerType += (int)ePerType.Staff;
 
                 if (cDBFuncs.ToBool(row["ispractitioner"]))
-                    PerType += 8;
+                    PerType += (int)ePerType.Practitioner;
 
                 retval.Add((long)row["id"], PerType);
             }
