@@ -286,9 +286,9 @@ namespace ObvaNex
                 // as CompareFieldVals.
                 foreach (DataColumn col in m_table.Columns)
                 {
-                    object orig = m_table.Rows[0][col];
-                    object curr = m_table.Rows[1][col];
-                    if (!CompareFieldVals(col, orig, curr))
+                    object curr = m_table.Rows[0][col];
+                    object orig = m_table.Rows[1][col];
+                    if (!CompareFieldVals(col, curr, orig))
                     {
                         return true;
                     }
@@ -333,9 +333,9 @@ namespace ObvaNex
                 {
                     continue;
                 }
-                object orig = m_table.Rows[0][col];
-                object curr = m_table.Rows[1][col];
-                if (!CompareFieldVals(col, orig, curr))
+                object curr = m_table.Rows[0][col];
+                object orig = m_table.Rows[1][col];
+                if (!CompareFieldVals(col, curr, orig))
                 {
                     lst.Add(col.ColumnName);
                 }
