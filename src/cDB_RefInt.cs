@@ -200,8 +200,7 @@ namespace ObvaNex
                         }
                         else
                         {
-                            string idField = "id";
-                            m_SQLRestrict = m_SQLRestrict + "select " + idField + " from " + Item.ctable + " where " + Item.cfield + " in (select " + Item.mfield + " from " + Item.mtable + " where " + Where + ");";
+                            m_SQLRestrict = m_SQLRestrict + "select id from " + Item.ctable + " where " + Item.cfield + " in (select " + Item.mfield + " from " + Item.mtable + " where " + Where + ");";
                         }
                         break;
                 }
@@ -259,8 +258,7 @@ namespace ObvaNex
                         }
                         else
                         {
-                            string idField = "id";
-                            m_SQLRestrict = m_SQLRestrict + "select " + idField + " from " + Item.ctable + " where " + Item.cfield + "=" + id.ToString() + ";";
+                            m_SQLRestrict = m_SQLRestrict + "select id from " + Item.ctable + " where " + Item.cfield + "=" + id.ToString() + ";";
                         }
                         break;
                 }
