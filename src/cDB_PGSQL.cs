@@ -1310,12 +1310,12 @@ namespace ObvaNex
 					DataRow r1 = FilteredVals.NewRow();
 					r1[ 0 ] = row[ "name" ];
 					r1[ 1 ] = row[ "table" ];
-					int FieldPos = cDBFuncs.ToInt( ( (string)row[ "columnindexes" ].ToString() ).Replace( "{", "" ).Replace( "}", "" ) );
-					r1[ 2 ] = GetTableFieldNameFromPosition( (string)row[ "table" ].ToString(), FieldPos );
+					int FieldPos = cDBFuncs.ToInt( row[ "columnindexes" ].ToString().Replace( "{", "" ).Replace( "}", "" ) );
+					r1[ 2 ] = GetTableFieldNameFromPosition( row[ "table" ].ToString(), FieldPos );
 					r1[ 3 ] = row[ "referencedtable" ];
-					FieldPos = cDBFuncs.ToInt( ( (string)row[ "foreigncolumnindexes" ].ToString() ).Replace( "{", "" ).Replace( "}", "" ) );
-					r1[ 4 ] = GetTableFieldNameFromPosition( (string)row[ "referencedtable" ].ToString(), FieldPos );
-					switch( (string)row[ "deleteactioncode" ].ToString() )
+					FieldPos = cDBFuncs.ToInt( row[ "foreigncolumnindexes" ].ToString().Replace( "{", "" ).Replace( "}", "" ) );
+					r1[ 4 ] = GetTableFieldNameFromPosition( row[ "referencedtable" ].ToString(), FieldPos );
+					switch( row[ "deleteactioncode" ].ToString() )
 					{
 						case "n":  // set null
 							r1[ 5 ] = 1;
