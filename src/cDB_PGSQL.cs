@@ -1318,16 +1318,16 @@ namespace ObvaNex
 					switch( row[ "deleteactioncode" ].ToString() )
 					{
 						case "n":  // set null
-							r1[ 5 ] = 1;
+							r1[ 5 ] = (int)eConstraintAction.SetNull;
 							break;
 						case "c":  // cascade
-							r1[ 5 ] = 2;
+							r1[ 5 ] = (int)eConstraintAction.Cascade;
 							break;
 						case "r":  // restrict
-							r1[ 5 ] = 3;
+							r1[ 5 ] = (int)eConstraintAction.Restrict;
 							break;
 						default:	// none
-							r1[ 5 ] = 0;
+							r1[ 5 ] = (int)eConstraintAction.None;
 							break;
 					}
 					FilteredVals.Rows.Add( r1 );
