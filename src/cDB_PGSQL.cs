@@ -644,14 +644,12 @@ namespace ObvaNex
 		{
 			bool bCanRetry = false;
 			int RetryCount = 1;
-			int rc;
 			do
 			{
 				bCanRetry = false;
 				try
 				{
-					rc = base.UpdateAdapter( Adapter, Table, DoAcceptChanges );
-					return rc;
+					return base.UpdateAdapter( Adapter, Table, DoAcceptChanges );
 				}
 				catch( Exception ex )
 				{
@@ -668,14 +666,12 @@ namespace ObvaNex
 		{
 			bool bCanRetry = false;
 			int RetryCount = 1;
-			int rc;
 			do
 			{
 				bCanRetry = false;
 				try
 				{
-					rc = base.UpdateAdapter( Adapter, Rows, DoAcceptChanges );
-					return rc;
+					return base.UpdateAdapter( Adapter, Rows, DoAcceptChanges );
 				}
 				catch( Exception ex )
 				{
