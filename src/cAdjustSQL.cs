@@ -320,11 +320,11 @@ namespace ObvaNex
                             {
                                 // "@YEARSAGO:5" gives 1 January of the year five years back. A
                                 // missing or invalid number means one year.
-                                string DaysAdjustStr = cString.StrGetValue(localvariable, ':');
+                                string YearsAdjustStr = cString.StrGetValue(localvariable, ':');
                                 int Years = 1;
                                 try
                                 {
-                                    Years = Convert.ToInt32(DaysAdjustStr);
+                                    Years = Convert.ToInt32(YearsAdjustStr);
                                 }
                                 catch (Exception)
                                 {
