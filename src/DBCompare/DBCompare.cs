@@ -148,10 +148,10 @@ namespace DBCompare
 
         public cIndex FindIndex(String Name)
         {
-            foreach (cIndex fld in Indexes)
+            foreach (cIndex idx in Indexes)
             {
-                if (fld.Name == Name)
-                    return fld;
+                if (idx.Name == Name)
+                    return idx;
             }
             return null;
         }
