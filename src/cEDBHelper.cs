@@ -111,13 +111,14 @@ namespace ObvaNex
             {
                 Directory.CreateDirectory(ConfigPath);
             }
-            // The order matters. Step 1 logs in with the default Administrator login to create the
-            // users. Step 2 logs in as the new admin user to change Administrator's password. If
-            // the order were swapped, the second login would not exist yet.
+            // The order matters. CreateEDBUsers logs in with the default Administrator login to
+            // create the users. ChangeAdministratorPassword logs in as the new admin user to change
+            // Administrator's password. If the order were swapped, the second login would not
+            // exist yet.
             string s = cEDBHelper.GetLocalConString(ConfigPath, "Configuration", "Administrator", "EDBDefault");
-            InitEDBConfig1(s);
+            CreateEDBUsers(s);
             s = cEDBHelper.GetLocalConString(ConfigPath, "Configuration", "admin", "ADMIN_PASSWORD_PLACEHOLDER");
-            InitEDBConfig2(s);
+            ChangeAdministratorPassword(s);
         }
         /// <summary>
         /// Runs the same two steps against a server on port 12010. Error 501 is swallowed, so a
@@ -129,9 +130,9 @@ namespace ObvaNex
             try
             {
                 string s = cEDBHelper.GetRemoteConString(Server, 12010, "Configuration", "Administrator", "EDBDefault");
-                InitEDBConfig1(s);
+                CreateEDBUsers(s);
                 s = cEDBHelper.GetRemoteConString(Server, 12010, "Configuration", "admin", "ADMIN_PASSWORD_PLACEHOLDER");
-                InitEDBConfig2(s);
+                ChangeAdministratorPassword(s);
             }
             catch (EEDBException ex)
             {
@@ -141,7 +142,7 @@ namespace ObvaNex
                 }
             }
         }
-        private static void InitEDBConfig1(string ConnectionString)
+        private static void CreateEDBUsers(string ConnectionString)
         {
             using (EDBConnection Con = new EDBConnection(ConnectionString))
             {
@@ -158,7 +159,7 @@ namespace ObvaNex
                 }
             }
         }
-        private static void InitEDBConfig2(string ConnectionString)
+        private static void ChangeAdministratorPassword(string ConnectionString)
         {
             using (EDBConnection Con = new EDBConnection(ConnectionString))
             {
