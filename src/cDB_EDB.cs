@@ -988,7 +988,7 @@ namespace ObvaNex
                     cDBFuncs.ModifyInsertCommand(e.Command, "createdon", System.DateTime.Now);
                     cDBFuncs.ModifyInsertCommand(e.Command, "createdby_staff_id", LONG_USER_STAFF_ID);
                 }
-                ((DbCommand)e.Command).CommandText = ((cAdjustSQL_EDB)this.AdjustSQLManager).InsertEDB_TIMESTAMP(e.Command.CommandText);
+                e.Command.CommandText = ((cAdjustSQL_EDB)this.AdjustSQLManager).InsertEDB_TIMESTAMP(e.Command.CommandText);
                 LogSQL(e.Command.CommandText);
             }
             else if (e.StatementType == StatementType.Update)
@@ -998,7 +998,7 @@ namespace ObvaNex
                     cDBFuncs.ModifyUpdateCommand(e.Command, "updatedon", System.DateTime.Now);
                     cDBFuncs.ModifyUpdateCommand(e.Command, "updatedby_staff_id", LONG_USER_STAFF_ID);
                 }
-                ((DbCommand)e.Command).CommandText = ((cAdjustSQL_EDB)this.AdjustSQLManager).InsertEDB_TIMESTAMP(e.Command.CommandText);
+                e.Command.CommandText = ((cAdjustSQL_EDB)this.AdjustSQLManager).InsertEDB_TIMESTAMP(e.Command.CommandText);
                 LogSQL(e.Command.CommandText);
             }
             else if (e.StatementType == StatementType.Delete)
@@ -1029,7 +1029,7 @@ namespace ObvaNex
                 else
                 {
                     command = ((cAdjustSQL_EDB)this.AdjustSQLManager).InsertEDB_TIMESTAMP(command);
-                    ((DbCommand)e.Command).CommandText = command;
+                    e.Command.CommandText = command;
                 }
             }
         }
