@@ -644,14 +644,12 @@ namespace ObvaNex
 		{
 			bool bCanRetry = false;
 			int RetryCount = 1;
-			int rc;
 			do
 			{
 				bCanRetry = false;
 				try
 				{
-					rc = base.UpdateAdapter( Adapter, Table, DoAcceptChanges );
-					return rc;
+					return base.UpdateAdapter( Adapter, Table, DoAcceptChanges );
 				}
 				catch( Exception ex )
 				{
@@ -668,14 +666,12 @@ namespace ObvaNex
 		{
 			bool bCanRetry = false;
 			int RetryCount = 1;
-			int rc;
 			do
 			{
 				bCanRetry = false;
 				try
 				{
-					rc = base.UpdateAdapter( Adapter, Rows, DoAcceptChanges );
-					return rc;
+					return base.UpdateAdapter( Adapter, Rows, DoAcceptChanges );
 				}
 				catch( Exception ex )
 				{
@@ -1310,24 +1306,24 @@ namespace ObvaNex
 					DataRow r1 = FilteredVals.NewRow();
 					r1[ 0 ] = row[ "name" ];
 					r1[ 1 ] = row[ "table" ];
-					int FieldPos = cDBFuncs.ToInt( ( (string)row[ "columnindexes" ].ToString() ).Replace( "{", "" ).Replace( "}", "" ) );
-					r1[ 2 ] = GetTableFieldNameFromPosition( (string)row[ "table" ].ToString(), FieldPos );
+					int FieldPos = cDBFuncs.ToInt( row[ "columnindexes" ].ToString().Replace( "{", "" ).Replace( "}", "" ) );
+					r1[ 2 ] = GetTableFieldNameFromPosition( row[ "table" ].ToString(), FieldPos );
 					r1[ 3 ] = row[ "referencedtable" ];
-					FieldPos = cDBFuncs.ToInt( ( (string)row[ "foreigncolumnindexes" ].ToString() ).Replace( "{", "" ).Replace( "}", "" ) );
-					r1[ 4 ] = GetTableFieldNameFromPosition( (string)row[ "referencedtable" ].ToString(), FieldPos );
-					switch( (string)row[ "deleteactioncode" ].ToString() )
+					FieldPos = cDBFuncs.ToInt( row[ "foreigncolumnindexes" ].ToString().Replace( "{", "" ).Replace( "}", "" ) );
+					r1[ 4 ] = GetTableFieldNameFromPosition( row[ "referencedtable" ].ToString(), FieldPos );
+					switch( row[ "deleteactioncode" ].ToString() )
 					{
 						case "n":  // set null
-							r1[ 5 ] = 1;
+							r1[ 5 ] = (int)eConstraintAction.SetNull;
 							break;
 						case "c":  // cascade
-							r1[ 5 ] = 2;
+							r1[ 5 ] = (int)eConstraintAction.Cascade;
 							break;
 						case "r":  // restrict
-							r1[ 5 ] = 3;
+							r1[ 5 ] = (int)eConstraintAction.Restrict;
 							break;
 						default:	// none
-							r1[ 5 ] = 0;
+							r1[ 5 ] = (int)eConstraintAction.None;
 							break;
 					}
 					FilteredVals.Rows.Add( r1 );
