@@ -48,7 +48,7 @@ namespace ObvaNex
                 // A DBNull column reads back as an empty string, so callers can never tell a
                 // stored null from a stored empty value. The setter below writes DBNull for null,
                 // which means setting null and reading it back gives "", not null.
-                return o is DBNull ? (string)"" : (string)o;
+                return o is DBNull ? "" : (string)o;
             }
             set
             {
@@ -67,7 +67,7 @@ namespace ObvaNex
             get
             {
                 object o = Row["fieldname"];
-                return o is DBNull ? (string)"" : (string)o;
+                return o is DBNull ? "" : (string)o;
             }
             set
             {
@@ -83,7 +83,7 @@ namespace ObvaNex
             get
             {
                 object o = Row["displayname"];
-                return o is DBNull ? (string)"" : (string)o;
+                return o is DBNull ? "" : (string)o;
             }
             set
             {
@@ -198,7 +198,7 @@ namespace ObvaNex
             get
             {
                 object o = Row["name"];
-                return o is DBNull ? (string)"" : (string)o;
+                return o is DBNull ? "" : (string)o;
             }
             set
             {
@@ -214,7 +214,7 @@ namespace ObvaNex
             get
             {
                 object o = Row["extension"];
-                return o is DBNull ? (string)"" : (string)o;
+                return o is DBNull ? "" : (string)o;
             }
             set
             {
@@ -323,7 +323,7 @@ namespace ObvaNex
             get
             {
                 object o = Row["data"];
-                return o is DBNull ? (object)null : (object)o;
+                return o is DBNull ? null : o;
             }
             set
             {
@@ -434,7 +434,7 @@ namespace ObvaNex
             get
             {
                 object o = Row["name"];
-                return o is DBNull ? (string)"" : (string)o;
+                return o is DBNull ? "" : (string)o;
             }
             set
             {
@@ -476,7 +476,7 @@ namespace ObvaNex
             get
             {
                 object o = Row["data"];
-                return o is DBNull ? (object)null : (object)o;
+                return o is DBNull ? null : o;
             }
             set
             {
@@ -644,7 +644,7 @@ namespace ObvaNex
             get
             {
                 object o = Row["notes"];
-                return o is DBNull ? (string)"" : (string)o;
+                return o is DBNull ? "" : (string)o;
             }
             set
             {
@@ -771,7 +771,7 @@ namespace ObvaNex
             get
             {
                 object o = Row["name"];
-                return o is DBNull ? (string)"" : (string)o;
+                return o is DBNull ? "" : (string)o;
             }
             set
             {
@@ -896,7 +896,7 @@ namespace ObvaNex
             get
             {
                 object o = Row["name"];
-                return o is DBNull ? (string)"" : (string)o;
+                return o is DBNull ? "" : (string)o;
             }
             set
             {
@@ -1060,7 +1060,7 @@ namespace ObvaNex
             get
             {
                 object o = Row["listname"];
-                return o is DBNull ? (string)"" : (string)o;
+                return o is DBNull ? "" : (string)o;
             }
             set
             {
@@ -1188,7 +1188,7 @@ namespace ObvaNex
             get
             {
                 object o = Row["value"];
-                return o is DBNull ? (string)"" : (string)o;
+                return o is DBNull ? "" : (string)o;
             }
             set
             {
@@ -1302,7 +1302,7 @@ namespace ObvaNex
                 // An empty string comes back both for DBNull and for a stored empty name, so a
                 // check for a missing classname has to test for "".
                 object o = Row["classname"];
-                return o is DBNull ? (string)"" : (string)o;
+                return o is DBNull ? "" : (string)o;
             }
             set
             {
@@ -1318,7 +1318,7 @@ namespace ObvaNex
             get
             {
                 object o = Row["name"];
-                return o is DBNull ? (string)"" : (string)o;
+                return o is DBNull ? "" : (string)o;
             }
             set
             {
@@ -1338,7 +1338,7 @@ namespace ObvaNex
             get
             {
                 object o = Row["sqlsource"];
-                return o is DBNull ? (string)"" : (string)o;
+                return o is DBNull ? "" : (string)o;
             }
             set
             {
