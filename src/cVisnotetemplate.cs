@@ -44,7 +44,7 @@ namespace ObvaNex
 			get
 			{
 				object v = Row["img"];
-				return v is System.DBNull ? (object)null : (object)v;
+				return v is System.DBNull ? null : v;
 			}
 			set
 			{
