@@ -93,7 +93,7 @@ namespace ObvaNex
         {
             // The value is passed through untyped. Whatever object the column holds is returned as
             // is, and null maps to and from DBNull.
-            get { object Value = Row["chartcontrol"]; if (!(Value is DBNull)) return (object)(Value); else return null;}
+            get { object Value = Row["chartcontrol"]; if (!(Value is DBNull)) return Value; else return null;}
             set { if(value == null) Row["chartcontrol"] = DBNull.Value; else Row["chartcontrol"] = value; }
         }
         public string printlayout

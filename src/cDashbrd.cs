@@ -46,7 +46,7 @@ namespace ObvaNex
 		{
 			// The payload is returned as stored, with no conversion; callers must cast it to
 			// whatever type the column holds. DBNull is returned as null.
-			get { if(this.Row["data"] != System.DBNull.Value){ return (object) this.Row["data"]; } else { return null; } }
+			get { if(this.Row["data"] != System.DBNull.Value){ return this.Row["data"]; } else { return null; } }
 			// Any non-null object is written to the row as given, so the value must be one the
 			// column's type accepts when saved.
 			set {if(value==null){this.Row["data"]=System.DBNull.Value;} else {this.Row["data"]=value;}}
