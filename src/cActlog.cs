@@ -88,7 +88,7 @@ namespace ObvaNex
 				// an empty one through this getter.
 				return (objvalue is DBNull) ? "" : (String)objvalue; }
 			// Assigning null stores DBNull, which the getter then returns as an empty string.
-			set { if (value == null) Row["notes"] = DBNull.Value; else Row["notes"] = (String)value; }
+			set { if (value == null) Row["notes"] = DBNull.Value; else Row["notes"] = value; }
 		}
 
 		public Int64? updatedby_staff_id

@@ -39,7 +39,7 @@ namespace ObvaNex
 			get { object objvalue = Row["name"];
 				return (objvalue is DBNull) ? "" : (String)objvalue; }
 			// Setting null writes DBNull; reading it back gives an empty string, never null.
-			set { if (value == null) Row["name"] = DBNull.Value; else Row["name"] = (String)value; }
+			set { if (value == null) Row["name"] = DBNull.Value; else Row["name"] = value; }
 		}
 
 		public int? color

@@ -45,7 +45,7 @@ namespace ObvaNex
 		{
 			get { object objvalue = Row["name"];
 				return (objvalue is DBNull) ? "" : (String)objvalue; }
-			set { if (value == null) Row["name"] = DBNull.Value; else Row["name"] = (String)value; }
+			set { if (value == null) Row["name"] = DBNull.Value; else Row["name"] = value; }
 		}
 
 		/// <summary>
@@ -91,7 +91,7 @@ namespace ObvaNex
 		{
 			get { object objvalue = Row["conditions"];
 				return (objvalue is DBNull) ? "" : (String)objvalue; }
-			set { if (value == null) Row["conditions"] = DBNull.Value; else Row["conditions"] = (String)value; }
+			set { if (value == null) Row["conditions"] = DBNull.Value; else Row["conditions"] = value; }
 		}
 
 		public Boolean? andconditions
@@ -115,7 +115,7 @@ namespace ObvaNex
 		{
 			get { object objvalue = Row["notes"];
 				return (objvalue is DBNull) ? "" : (String)objvalue; }
-			set { if (value == null) Row["notes"] = DBNull.Value; else Row["notes"] = (String)value; }
+			set { if (value == null) Row["notes"] = DBNull.Value; else Row["notes"] = value; }
 		}
 
 		public Boolean? all_items
