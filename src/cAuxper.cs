@@ -44,29 +44,29 @@ namespace ObvaNex
 		{
 			// DBNull reads back as an empty string, so callers cannot tell a stored null from a
 			// stored blank here. Any other non-string value in the column makes the cast throw.
-			get { object v = Row["title"]; return v is global::System.DBNull ? (global::System.String)"" : (global::System.String)v; }
+			get { object v = Row["title"]; return v is global::System.DBNull ? "" : (global::System.String)v; }
 			// Setting null writes DBNull, which differs from the empty string the defaults write,
 			// though both read back as "".
 			set { if(value == null) Row["title"] = DBNull.Value; else Row["title"] = value; }
 		}
 		public global::System.String firstname
 		{
-			get { object v = Row["firstname"]; return v is global::System.DBNull ? (global::System.String)"" : (global::System.String)v; }
+			get { object v = Row["firstname"]; return v is global::System.DBNull ? "" : (global::System.String)v; }
 			set { if(value == null) Row["firstname"] = DBNull.Value; else Row["firstname"] = value; }
 		}
 		public global::System.String middlename
 		{
-			get { object v = Row["middlename"]; return v is global::System.DBNull ? (global::System.String)"" : (global::System.String)v; }
+			get { object v = Row["middlename"]; return v is global::System.DBNull ? "" : (global::System.String)v; }
 			set { if(value == null) Row["middlename"] = DBNull.Value; else Row["middlename"] = value; }
 		}
 		public global::System.String lastname
 		{
-			get { object v = Row["lastname"]; return v is global::System.DBNull ? (global::System.String)"" : (global::System.String)v; }
+			get { object v = Row["lastname"]; return v is global::System.DBNull ? "" : (global::System.String)v; }
 			set { if(value == null) Row["lastname"] = DBNull.Value; else Row["lastname"] = value; }
 		}
 		public global::System.String knownas
 		{
-			get { object v = Row["knownas"]; return v is global::System.DBNull ? (global::System.String)"" : (global::System.String)v; }
+			get { object v = Row["knownas"]; return v is global::System.DBNull ? "" : (global::System.String)v; }
 			set { if(value == null) Row["knownas"] = DBNull.Value; else Row["knownas"] = value; }
 		}
 		/// <summary>
@@ -82,7 +82,7 @@ namespace ObvaNex
 		}
 		public global::System.String company
 		{
-			get { object v = Row["company"]; return v is global::System.DBNull ? (global::System.String)"" : (global::System.String)v; }
+			get { object v = Row["company"]; return v is global::System.DBNull ? "" : (global::System.String)v; }
 			set { if(value == null) Row["company"] = DBNull.Value; else Row["company"] = value; }
 		}
 		public global::System.Int64? occupation_id
@@ -92,32 +92,32 @@ namespace ObvaNex
 		}
 		public global::System.String telephone
 		{
-			get { object v = Row["telephone"]; return v is global::System.DBNull ? (global::System.String)"" : (global::System.String)v; }
+			get { object v = Row["telephone"]; return v is global::System.DBNull ? "" : (global::System.String)v; }
 			set { if(value == null) Row["telephone"] = DBNull.Value; else Row["telephone"] = value; }
 		}
 		public global::System.String mobile
 		{
-			get { object v = Row["mobile"]; return v is global::System.DBNull ? (global::System.String)"" : (global::System.String)v; }
+			get { object v = Row["mobile"]; return v is global::System.DBNull ? "" : (global::System.String)v; }
 			set { if(value == null) Row["mobile"] = DBNull.Value; else Row["mobile"] = value; }
 		}
 		public global::System.String xtels
 		{
-			get { object v = Row["xtels"]; return v is global::System.DBNull ? (global::System.String)"" : (global::System.String)v; }
+			get { object v = Row["xtels"]; return v is global::System.DBNull ? "" : (global::System.String)v; }
 			set { if(value == null) Row["xtels"] = DBNull.Value; else Row["xtels"] = value; }
 		}
 		public global::System.String fax
 		{
-			get { object v = Row["fax"]; return v is global::System.DBNull ? (global::System.String)"" : (global::System.String)v; }
+			get { object v = Row["fax"]; return v is global::System.DBNull ? "" : (global::System.String)v; }
 			set { if(value == null) Row["fax"] = DBNull.Value; else Row["fax"] = value; }
 		}
 		public global::System.String email
 		{
-			get { object v = Row["email"]; return v is global::System.DBNull ? (global::System.String)"" : (global::System.String)v; }
+			get { object v = Row["email"]; return v is global::System.DBNull ? "" : (global::System.String)v; }
 			set { if(value == null) Row["email"] = DBNull.Value; else Row["email"] = value; }
 		}
 		public global::System.String notes
 		{
-			get { object v = Row["notes"]; return v is global::System.DBNull ? (global::System.String)"" : (global::System.String)v; }
+			get { object v = Row["notes"]; return v is global::System.DBNull ? "" : (global::System.String)v; }
 			set { if(value == null) Row["notes"] = DBNull.Value; else Row["notes"] = value; }
 		}
 		public global::System.Int64? master_per_id

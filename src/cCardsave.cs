@@ -59,12 +59,12 @@ namespace ObvaNex
 		}
 		public global::System.String usingcrossref
 		{
-			get { object v = Row["usingcrossref"]; return v is global::System.DBNull ? (global::System.String)"" : (global::System.String)v; }
+			get { object v = Row["usingcrossref"]; return v is global::System.DBNull ? "" : (global::System.String)v; }
 			set { if(value == null) Row["usingcrossref"] = DBNull.Value; else Row["usingcrossref"] = value; }
 		}
 		public global::System.String cardnumber
 		{
-			get { object v = Row["cardnumber"]; return v is global::System.DBNull ? (global::System.String)"" : (global::System.String)v; }
+			get { object v = Row["cardnumber"]; return v is global::System.DBNull ? "" : (global::System.String)v; }
 			set { if(value == null) Row["cardnumber"] = DBNull.Value; else Row["cardnumber"] = value; }
 		}
 		/// <summary>
@@ -98,17 +98,17 @@ namespace ObvaNex
 		}
 		public global::System.String cardholder
 		{
-			get { object v = Row["cardholder"]; return v is global::System.DBNull ? (global::System.String)"" : (global::System.String)v; }
+			get { object v = Row["cardholder"]; return v is global::System.DBNull ? "" : (global::System.String)v; }
 			set { if(value == null) Row["cardholder"] = DBNull.Value; else Row["cardholder"] = value; }
 		}
 		public global::System.String address1
 		{
-			get { object v = Row["address1"]; return v is global::System.DBNull ? (global::System.String)"" : (global::System.String)v; }
+			get { object v = Row["address1"]; return v is global::System.DBNull ? "" : (global::System.String)v; }
 			set { if(value == null) Row["address1"] = DBNull.Value; else Row["address1"] = value; }
 		}
 		public global::System.String postcode
 		{
-			get { object v = Row["postcode"]; return v is global::System.DBNull ? (global::System.String)"" : (global::System.String)v; }
+			get { object v = Row["postcode"]; return v is global::System.DBNull ? "" : (global::System.String)v; }
 			set { if(value == null) Row["postcode"] = DBNull.Value; else Row["postcode"] = value; }
 		}
 		public global::System.Int16? transactiontype
@@ -132,22 +132,22 @@ namespace ObvaNex
 		}
 		public global::System.String crossrefresult
 		{
-			get { object v = Row["crossrefresult"]; return v is global::System.DBNull ? (global::System.String)"" : (global::System.String)v; }
+			get { object v = Row["crossrefresult"]; return v is global::System.DBNull ? "" : (global::System.String)v; }
 			set { if(value == null) Row["crossrefresult"] = DBNull.Value; else Row["crossrefresult"] = value; }
 		}
 		public global::System.String authcode
 		{
-			get { object v = Row["authcode"]; return v is global::System.DBNull ? (global::System.String)"" : (global::System.String)v; }
+			get { object v = Row["authcode"]; return v is global::System.DBNull ? "" : (global::System.String)v; }
 			set { if(value == null) Row["authcode"] = DBNull.Value; else Row["authcode"] = value; }
 		}
 		public global::System.String shortresult
 		{
-			get { object v = Row["shortresult"]; return v is global::System.DBNull ? (global::System.String)"" : (global::System.String)v; }
+			get { object v = Row["shortresult"]; return v is global::System.DBNull ? "" : (global::System.String)v; }
 			set { if(value == null) Row["shortresult"] = DBNull.Value; else Row["shortresult"] = value; }
 		}
 		public global::System.String resultlog
 		{
-			get { object v = Row["resultlog"]; return v is global::System.DBNull ? (global::System.String)"" : (global::System.String)v; }
+			get { object v = Row["resultlog"]; return v is global::System.DBNull ? "" : (global::System.String)v; }
 			set { if(value == null) Row["resultlog"] = DBNull.Value; else Row["resultlog"] = value; }
 		}
 		public global::System.Int64? updatedby_staff_id

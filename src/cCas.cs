@@ -71,22 +71,22 @@ namespace ObvaNex
 		}
 		public global::System.String diagnosis1
 		{
-			get { object v = Row["diagnosis1"]; return v is global::System.DBNull ? (global::System.String)"" : (global::System.String)v; }
+			get { object v = Row["diagnosis1"]; return v is global::System.DBNull ? "" : (global::System.String)v; }
 			set { if(value == null) Row["diagnosis1"] = DBNull.Value; else Row["diagnosis1"] = value; }
 		}
 		public global::System.String diagnosis2
 		{
-			get { object v = Row["diagnosis2"]; return v is global::System.DBNull ? (global::System.String)"" : (global::System.String)v; }
+			get { object v = Row["diagnosis2"]; return v is global::System.DBNull ? "" : (global::System.String)v; }
 			set { if(value == null) Row["diagnosis2"] = DBNull.Value; else Row["diagnosis2"] = value; }
 		}
 		public global::System.String diagnosis3
 		{
-			get { object v = Row["diagnosis3"]; return v is global::System.DBNull ? (global::System.String)"" : (global::System.String)v; }
+			get { object v = Row["diagnosis3"]; return v is global::System.DBNull ? "" : (global::System.String)v; }
 			set { if(value == null) Row["diagnosis3"] = DBNull.Value; else Row["diagnosis3"] = value; }
 		}
 		public global::System.String notes
 		{
-			get { object v = Row["notes"]; return v is global::System.DBNull ? (global::System.String)"" : (global::System.String)v; }
+			get { object v = Row["notes"]; return v is global::System.DBNull ? "" : (global::System.String)v; }
 			set { if(value == null) Row["notes"] = DBNull.Value; else Row["notes"] = value; }
 		}
 		public global::System.Boolean? locked

@@ -29,7 +29,7 @@ namespace ObvaNex
 		}
 		public global::System.String name
 		{
-			get { object v = Row["name"]; return v is global::System.DBNull ? (global::System.String)"" : (global::System.String)v; }
+			get { object v = Row["name"]; return v is global::System.DBNull ? "" : (global::System.String)v; }
 			set { if(value == null) Row["name"] = DBNull.Value; else Row["name"] = value; }
 		}
 		public global::System.Boolean? deleted
